@@ -1,0 +1,32 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PickUp : MonoBehaviour
+{
+    public GameObject gun;
+
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    /// <summary>
+    /// The pickup is destroyed first, then the gun is enabled, which must already be assigned in
+    /// the scene.
+    /// </summary>
+    public virtual void OnCollisionEnter2D(Collision2D other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            Destroy(this.gameObject);
+            this.gun.gameObject.SetActive(true);
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
