@@ -12,14 +12,12 @@ public class Autorrotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Both branches rotate by the same positive amount, so the direction does not depend on
-		// left.
 		if(left)
 		{
 			transform.Rotate(0,0,rotateSpeed* Time.deltaTime);
 		}else
 		{
-			transform.Rotate(0,0,rotateSpeed* Time.deltaTime);
+			transform.Rotate(0,0,-rotateSpeed* Time.deltaTime);
 		}
 	}
 }

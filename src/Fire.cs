@@ -20,9 +20,7 @@ public class Fire : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		lookPos = transform.position;
-		// This is a viewport point (0 to 1), while lookPos is in world units, so the two are in
-		// different spaces.
-		mousePos = Camera.main.ScreenToViewportPoint(Input.mousePosition);
+		mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		if(Input.GetMouseButton(0))
 		{
 			spawnLaser();
@@ -36,8 +34,6 @@ public class Fire : MonoBehaviour {
 			
 			RaycastHit2D hit = Physics2D.Raycast(lookPosTemp, mousePosTemp-lookPosTemp, distance);
 			
-			// DrawLine takes an end point, but this passes a direction, so the drawn line is only
-			// correct when lookPos is at the origin.
-			Debug.DrawLine(lookPosTemp,mousePosTemp-lookPosTemp);
+			Debug.DrawLine(lookPosTemp,mousePosTemp);
 	}
 }

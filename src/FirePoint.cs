@@ -26,8 +26,7 @@ public class FirePoint : MonoBehaviour {
 			if(Physics.Raycast(ray,out hit))
 			{
 				Debug.DrawLine(transform.position,hit.point);
-				// The tag check is case sensitive: "enemy" here, while BulletMove uses "Enemy".
-				if(hit.rigidbody != null && hit.rigidbody.tag == "enemy")
+				if(hit.rigidbody != null && hit.rigidbody.tag == "Enemy")
 				{
 					Destroy(hit.transform.gameObject);
 					// The force is applied in the same frame as Destroy, which only takes effect

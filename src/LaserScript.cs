@@ -23,7 +23,6 @@ public class LaserScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The pieces are created once and reused; nothing here moves or scales them afterwards.
 		if(start == null)
 			start = Instantiate(laserStart,transform.position,Quaternion.identity) as GameObject;
 		if(middle == null)
@@ -35,9 +34,7 @@ public class LaserScript : MonoBehaviour {
 		currentLaserSize = maxLaserSize;
 		if(hit.collider!= null)
 		{
-			// The length is measured to the hit collider's pivot, not to hit.point, so it can
-			// overshoot or fall short of the surface.
-			currentLaserSize = Vector2.Distance(hit.collider.transform.position,transform.position);
+			currentLaserSize = Vector2.Distance(hit.point,transform.position);
 			
 			// The end piece exists only while something is hit and is removed when nothing is.
 			if(end == null)
@@ -45,5 +42,12 @@ public class LaserScript : MonoBehaviour {
 		}
 		else if(end != null)
 			Destroy(end);
+
+		start.transform.position = transform.position;
+		middle.transform.position = transform.position + (Vector3)laserDirection * (currentLaserSize / 2);
+		middle.transform.rotation = transform.rotation;
+		middle.transform.localScale = new Vector3(currentLaserSize, middle.transform.localScale.y, middle.transform.localScale.z);
+		if(end != null)
+			end.transform.position = transform.position + (Vector3)laserDirection * currentLaserSize;
 }
 }

@@ -79,6 +79,7 @@ public class a : MonoBehaviour {
 		// If the player has health to lose...
 		if(playerHealth.currentEnergy > 0)
 		{
+			playerHealth.currentEnergy -= attackDamage;
 		}
 	}
 }
