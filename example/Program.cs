@@ -1,6 +1,7 @@
 // The host's part: feeds keyboard and mouse input read from standard input, runs frames and prints what a
 // player would see. Usage: dotnet run --project example -- [SCENE [OBJECT...]]
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -20,10 +21,12 @@ public static class Program {
 		string line;
 		while (!Application.hasQuit && (line = Console.ReadLine()) != null) {
 			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
-			int count = words.Count > 0 && int.TryParse(words[0], out int n) ? n : 1;
-			if (words.Count > 0 && char.IsDigit(words[0][0]) && !words[0].Contains(','))
+			int count = 1;
+			if (words.Count > 0 && int.TryParse(words[0], out int n)) {
+				count = n;
 				words.RemoveAt(0);
-			var keys = new System.Collections.Generic.List<KeyCode>();
+			}
+			var keys = new List<KeyCode>();
 			foreach (var word in words) {
 				var parts = word.Split(',', '.');
 				if (char.IsLetter(word[0]) && Enum.TryParse(word, out KeyCode key))
@@ -53,7 +56,7 @@ public static class Program {
 			call.Invoke(target, null);
 	}
 
-	static void Show(int frame, System.Collections.Generic.HashSet<string> names) {
+	static void Show(int frame, HashSet<string> names) {
 		Console.WriteLine($"frame {frame} time {Time.time:0.00} timeScale {Time.timeScale} scene {Application.loadedLevelName} cursor {Cursor.current?.name ?? "default"} locked {Screen.lockCursor}");
 		foreach (var go in Engine.objects.Where(o => names.Count == 0 || names.Contains(o.name))) {
 			var t = go.transform;
