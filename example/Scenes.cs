@@ -68,7 +68,7 @@ public static class Scenes {
 		Make("Block", 30, -4).Box(80, 1, true).Add<Block>();
 		var spawn = Make("SpawnPoint");
 
-		var player = Make("Player").Box(1, 1).Box3D(1, 1);
+		var player = Make("Player").Box(1, 1);
 		player.tag = "Player";
 		player.Add<Rigidbody2D>();
 		player.Add<Animator>();
@@ -143,9 +143,7 @@ public static class Scenes {
 		enemy.Add<Rigidbody>(r => r.isKinematic = true);
 		enemy.Add<EnemyAttack>(a => { a.buulet = enemyBullet; a.shootTimer = 2; });
 		Make("Arrow", 14, 3.5f).Add<ArrowDestroy>(a => a.gameObj = enemy);
-		var biter = Make("Biter", 17, 0).Box3D(2, 2, true);
-		biter.Add<Rigidbody>(r => r.isKinematic = true);
-		biter.Add<a>();
+		Make("Biter", 17, 0).Box(2, 2, true).Add<a>();
 		Make("Spikes", 20, -0.25f).Box(1, 0.5f, true).Add<PlayerRespawing>(p => { p.player = player; p.spawnpoint = spawn.transform; });
 
 		Make("Laser", 22, 3).Add<LaserScript>(l => {

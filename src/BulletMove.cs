@@ -19,10 +19,6 @@ public class BulletMove : MonoBehaviour {
 
 	void OnCollisionEnter2D(Collision2D collision)
 	{
-		// Destroy takes effect at the end of the frame, so the lines below still run and can use
-		// transform.position.
-		Destroy (this.gameObject);
-		
 		if(collision.gameObject.tag != "Player")
 		{
 			Destroy(gameObject);

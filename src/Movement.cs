@@ -40,15 +40,15 @@ public class Movement : MonoBehaviour
                 rigidbody.velocity = velocity;
             }
             // This is cleared whenever the jump key is held, so one press gives one boost until
-            // any contact re-arms it.
+            // a new contact re-arms it.
             canJump = false;
         }
     }
     
     /// <summary>
-    /// Touching anything re-arms the jump, walls and ceilings included.
+    /// Touching anything anew re-arms the jump, walls and ceilings included.
     /// </summary>
-    public virtual void OnCollisionStay()
+    public virtual void OnCollisionEnter()
     {
         canJump = true;
     }

@@ -26,10 +26,7 @@ public class a : MonoBehaviour {
 	}
 	
 	
-	/// <summary>
-	/// The 3D trigger callbacks fire only for 3D colliders, not Collider2D.
-	/// </summary>
-	void OnTriggerEnter (Collider other)
+	void OnTriggerEnter2D (Collider2D other)
 	{
 		// If the entering collider is the player...
 		if(other.gameObject == player)
@@ -40,7 +37,7 @@ public class a : MonoBehaviour {
 	}
 	
 	
-	void OnTriggerExit (Collider other)
+	void OnTriggerExit2D (Collider2D other)
 	{
 		// If the exiting collider is the player...
 		if(other.gameObject == player)
