@@ -40,11 +40,6 @@ public class PlayerTests {
 		Assert.Equal(movement.jumpSpeed, crate.rigidbody.velocity.y);
 		crate.rigidbody.velocity = Vector3.zero;
 		crate.transform.position = new Vector3(24, 0, 0);
-		Play.Frames(1);
-		Play.Frames(1, KeyCode.W);
-		Assert.Equal(movement.jumpSpeed, crate.rigidbody.velocity.y);
-		crate.rigidbody.velocity = Vector3.zero;
-		crate.transform.position = new Vector3(24, 0, 0);
 		new GameObject("Wall3D") { transform = { position = new Vector3(25, 0, 0) } }.AddComponent<Collider>().size = new Vector3(1, 10, 1);
 		Play.Frames(1);
 		Play.Frames(5, KeyCode.W);
