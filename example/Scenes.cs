@@ -51,7 +51,7 @@ public static class Scenes {
 
 	static void Title() {
 		MainCamera(0, 0);
-		Make("Title").Add<e>();
+		Make("Title").Add<StartGame>();
 		Make("Music").Add<DONTDELETE>();
 		Make("Start Button", 0, -2).Box(4, 1).Add<Mouse>(m => {
 			m.cursorTextureStart = new Texture2D("cursorStart");
@@ -143,7 +143,7 @@ public static class Scenes {
 		enemy.Add<Rigidbody>(r => r.isKinematic = true);
 		enemy.Add<EnemyAttack>(a => { a.buulet = enemyBullet; a.shootTimer = 2; });
 		Make("Arrow", 14, 3.5f).Add<ArrowDestroy>(a => a.gameObj = enemy);
-		Make("Biter", 17, 0).Box(2, 2, true).Add<a>();
+		Make("Biter", 17, 0).Box(2, 2, true).Add<EnemyMeleeAttack>();
 		Make("Spikes", 20, -0.25f).Box(1, 0.5f, true).Add<PlayerRespawing>(p => { p.player = player; p.spawnpoint = spawn.transform; });
 
 		Make("Laser", 22, 3).Add<LaserScript>(l => {
@@ -159,7 +159,7 @@ public static class Scenes {
 		var platform = Make("Platform", 30, -0.25f).Box(2, 0.5f);
 		platform.Add<PlatMover>(p => { p.maxAmount = 3; p.step = 0.05f; });
 		var lift = Make("Lift", 38, -0.25f).Box(2, 0.5f);
-		lift.Add<c>(m => { m.minAmount = 3; m.step = 0.05f; });
+		lift.Add<PlatMoverReverse>(m => { m.minAmount = 3; m.step = 0.05f; });
 		platform.tag = lift.tag = "moving platform";
 		platform.layer = lift.layer = groundLayer;
 		Make("SpinLeft", 42, 3).Add<Autorrotate>(r => { r.left = true; r.rotateSpeed = 90; });

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The same oscillation as c, but upward or rightward, between the start position and start plus
-/// maxAmount.
+/// The same oscillation as PlatMoverReverse, but upward or rightward, between the start position and
+/// start plus maxAmount.
 /// </summary>
 [System.Serializable]
 public class PlatMover : MonoBehaviour

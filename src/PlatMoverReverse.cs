@@ -5,7 +5,7 @@ using UnityEngine;
 /// physics tick.
 /// </summary>
 [System.Serializable]
-public class c : MonoBehaviour
+public class PlatMoverReverse : MonoBehaviour
 {
 
     private float xPos;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class a : MonoBehaviour {
+public class EnemyMeleeAttack : MonoBehaviour {
 
 	/// <summary>
 	/// Attack runs once playerInRange is true and at least this many seconds have passed since the
