@@ -21,8 +21,8 @@ public class CharacterControl : MonoBehaviour
 
     public virtual void Start()
     {
-        anim = ((Animator) GetComponent(typeof(Animator)));
-        freeze = ((Rigidbody2D) GetComponent(typeof(Rigidbody2D)));
+        anim = (Animator) GetComponent(typeof(Animator));
+        freeze = (Rigidbody2D) GetComponent(typeof(Rigidbody2D));
         hitTimer = 0;
     }
     
@@ -41,10 +41,10 @@ public class CharacterControl : MonoBehaviour
     {
         // The ground test is a circle of groundRadius around groundCheck against the whatIsGround
         // layers.
-        this.grounded = (bool) Physics2D.OverlapCircle(this.groundCheck.position, this.groundRadius, this.whatIsGround);
+        this.grounded = Physics2D.OverlapCircle(this.groundCheck.position, this.groundRadius, this.whatIsGround);
         this.anim.SetBool("Ground", this.grounded);
         this.anim.SetFloat("vSpeed", this.rigidbody2D.velocity.y);
-        float move = default(float);
+        float move = 0;
 
         if (this.canMove == true)
         {

@@ -29,7 +29,6 @@ public class Gun : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-bool t = true;
         lookPos = Camera.main.WorldToScreenPoint(transform.position);
         mousePos = Input.mousePosition - lookPos;
         angle = Mathf.Atan2(mousePos.y, mousePos.x) * Mathf.Rad2Deg;
@@ -37,7 +36,7 @@ bool t = true;
         transform.rotation = Quaternion.AngleAxis(angle + rotationOffSet, Vector3.forward);
         
         // Left click: one shot, then shootCount seconds before the next is allowed.
-        if (canShoot == t)
+        if (canShoot)
         {
             //shoot
             if (Input.GetMouseButtonDown(0))
@@ -60,7 +59,7 @@ bool t = true;
 
         // Right click: an immediate shot followed by a delayed extra one, then shootCount1 seconds
         // of cooldown.
-        if (canShoot1 == t)
+        if (canShoot1)
         {
             //shoot
             if (Input.GetMouseButtonDown(1))
