@@ -55,9 +55,9 @@ public class CharacterControl : MonoBehaviour
 
         // The sprite flips only on a nonzero move against its facing, so with no input it keeps
         // its last direction.
-        if (!(move <= 0) && !this.facingRight)
+        if (move > 0 && !this.facingRight)
             this.Flip();
-        else if (!(move >= 0) && this.facingRight)
+        else if (move < 0 && this.facingRight)
             this.Flip();
         // Respawn runs every frame the player is alive, so kinematic mode holds only while isDead
         // is set.
@@ -86,7 +86,7 @@ public class CharacterControl : MonoBehaviour
         this.grounded = true;
         this.hitTimer += Time.deltaTime;
 
-        if (!(this.hitTimer < 2))
+        if (this.hitTimer >= 2)
         {
             this.transform.position = this.spawnPoint.position;
             this.hitTimer = 0;

@@ -14,7 +14,7 @@ public class Other : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if (!(this.transform.position.y > this.max))
+        if (this.transform.position.y <= this.max)
         {
             Vector3 position = this.transform.position;
             position.y = this.max;

@@ -27,14 +27,14 @@ public class PlatMover : MonoBehaviour
         {
             // Example: a start x of 0, a maxAmount of 3 and a step of 0.5 move right to 3, then
             // back to 0.
-            if (!(this.transform.position.y < this.yPos + this.maxAmount))
+            if (this.transform.position.y >= this.yPos + this.maxAmount)
                 this.max = true;
-            else if (!(this.transform.position.y >= this.yPos))
+            else if (this.transform.position.y < this.yPos)
                 this.max = false;
         }
-        else if (!(this.transform.position.x < this.xPos + this.maxAmount))
+        else if (this.transform.position.x >= this.xPos + this.maxAmount)
             this.max = true;
-        else if (!(this.transform.position.x >= this.xPos))
+        else if (this.transform.position.x < this.xPos)
             this.max = false;
 
         Vector3 position = this.transform.position;

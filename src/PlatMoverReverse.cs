@@ -27,14 +27,14 @@ public class PlatMoverReverse : MonoBehaviour
         {
             // The direction flips only at the ends, so between them the last direction holds, with
             // an overshoot of up to one step.
-            if (!(this.transform.position.y > this.yPos - this.minAmount))
+            if (this.transform.position.y <= this.yPos - this.minAmount)
                 this.min = true;
-            else if (!(this.transform.position.y <= this.yPos))
+            else if (this.transform.position.y > this.yPos)
                 this.min = false;
         }
-        else if (!(this.transform.position.x > this.xPos - this.minAmount))
+        else if (this.transform.position.x <= this.xPos - this.minAmount)
             this.min = true;
-        else if (!(this.transform.position.x <= this.xPos))
+        else if (this.transform.position.x > this.xPos)
             this.min = false;
 
         Vector3 position = this.transform.position;

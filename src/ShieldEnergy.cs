@@ -37,7 +37,7 @@ public class ShieldEnergy : MonoBehaviour
             this.timer -= Time.deltaTime;
             this.timerSlider.value = this.timer;
         }
-        if (!(this.timer > 0))
+        if (this.timer <= 0)
         {
             this.shield.gameObject.SetActive(false);
             this.timer = 3;
